@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelOrganizer : MonoBehaviour {
+
+	public int totalLevelEnemies;
+	public int totalEnemyCounter;
+}
