@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: the members the scripts call, and the objects and frame the host's part needs.
+// Stands in for the Unity engine: what the scripts call, plus objects and frames for the host.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -8,10 +8,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return GameObject.all.FindLast(o => o.activeSelf && o.components.Exists(c => c is T))?.components.Find(c => c is T) as T;
-		}
+		public static T FindObjectOfType<T>() where T : Object { return GameObject.all.FindLast(o => o.activeSelf && o.components.Exists(c => c is T))?.components.Find(c => c is T) as T; }
 	}
 
 	public class Component : Object
@@ -23,20 +20,14 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = new Quaternion(N.Quaternion.Identity);
+		public Quaternion rotation = new Quaternion { value = N.Quaternion.Identity };
 	}
 
-	public class RectTransform : Transform
-	{
-		public Vector2 sizeDelta;
-	}
+	public class RectTransform : Transform { public Vector2 sizeDelta; }
 
 	public class MonoBehaviour : Component
 	{
-		public static void print(object message)
-		{
-			Console.WriteLine(message);
-		}
+		public static void print(object message) { Console.WriteLine(message); }
 	}
 
 	public class GameObject : Object
@@ -73,10 +64,7 @@ namespace UnityEngine
 				components.ForEach(c => send(c, "OnEnable"));
 		}
 
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			return all.FindLast(o => o.activeSelf && o.tag == tag);
-		}
+		public static GameObject FindGameObjectWithTag(string tag) { return all.FindLast(o => o.activeSelf && o.tag == tag); }
 
 		public static void RunFrame(float seconds)
 		{
@@ -88,71 +76,39 @@ namespace UnityEngine
 							send(c, method);
 		}
 
-		static void send(Component component, string method)
-		{
-			component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
-		}
+		static void send(Component component, string method) { component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null); }
 	}
 
 	public struct Vector2
 	{
-		public float x, y;
+		public N.Vector2 value;
 
-		public Vector2(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-		}
+		public Vector2(float x, float y) { value = new N.Vector2(x, y); }
 	}
 
 	public struct Vector3
 	{
-		public float x, y, z;
+		public N.Vector3 value;
 
-		public Vector3(float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
+		public Vector3(float x, float y, float z) { value = new N.Vector3(x, y, z); }
 
-		public float magnitude { get { return MathF.Sqrt(x * x + y * y + z * z); } }
+		public float magnitude { get { return value.Length(); } }
 
-		public static Vector3 operator -(Vector3 a, Vector3 b)
-		{
-			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		}
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3 { value = a.value - b.value }; }
 	}
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		public N.Quaternion value;
 
-		public Quaternion(N.Quaternion q)
-		{
-			x = q.X;
-			y = q.Y;
-			z = q.Z;
-			w = q.W;
-		}
+		public static Quaternion LookRotation(Vector3 forward) { return new Quaternion { value = N.Quaternion.CreateFromRotationMatrix(N.Matrix4x4.CreateWorld(N.Vector3.Zero, -forward.value, N.Vector3.UnitY)) }; }
 
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return new Quaternion(N.Quaternion.CreateFromRotationMatrix(N.Matrix4x4.CreateWorld(N.Vector3.Zero, new N.Vector3(-forward.x, -forward.y, -forward.z), N.Vector3.UnitY)));
-		}
-
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-		{
-			return new Quaternion(N.Quaternion.Slerp(new N.Quaternion(a.x, a.y, a.z, a.w), new N.Quaternion(b.x, b.y, b.z, b.w), t));
-		}
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return new Quaternion { value = N.Quaternion.Slerp(a.value, b.value, t) }; }
 	}
 
 	public static class Mathf
 	{
-		public static float Clamp01(float value)
-		{
-			return Math.Clamp(value, 0f, 1f);
-		}
+		public static float Clamp01(float value) { return Math.Clamp(value, 0f, 1f); }
 	}
 
 	public static class Time
@@ -165,55 +121,32 @@ namespace UnityEngine
 	{
 		public static int loadedLevel;
 
-		public static void Quit()
-		{
-			Console.WriteLine("Quit");
-		}
+		public static void Quit() { Console.WriteLine("Quit"); }
 
-		public static void OpenURL(string url)
-		{
-			Console.WriteLine("Open URL " + url);
-		}
+		public static void OpenURL(string url) { Console.WriteLine("Open URL " + url); }
 
-		public static void LoadLevel(string name)
-		{
-			Console.WriteLine("Load scene " + name);
-		}
+		public static void LoadLevel(string name) { Console.WriteLine("Load scene " + name); }
 
-		public static void LoadLevel(int index)
-		{
-			LoadLevel(index.ToString());
-		}
+		public static void LoadLevel(int index) { LoadLevel(index.ToString()); }
 	}
 
 	public static class Random
 	{
-		public static int Range(int min, int max)
-		{
-			return System.Random.Shared.Next(min, max);
-		}
+		public static int Range(int min, int max) { return System.Random.Shared.Next(min, max); }
 	}
 
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, int> values = new Dictionary<string, int>();
 
-		public static int GetInt(string key, int defaultValue)
-		{
-			return values.GetValueOrDefault(key, defaultValue);
-		}
+		public static int GetInt(string key, int defaultValue) { return values.GetValueOrDefault(key, defaultValue); }
 
-		public static void SetInt(string key, int value)
-		{
-			values[key] = value;
-		}
+		public static void SetInt(string key, int value) { values[key] = value; }
 	}
 
 	public class AddComponentMenu : Attribute
 	{
-		public AddComponentMenu(string menuName)
-		{
-		}
+		public AddComponentMenu(string menuName) { }
 	}
 }
 
@@ -221,17 +154,11 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		public static void LoadScene(string sceneName)
-		{
-			Application.LoadLevel(sceneName);
-		}
+		public static void LoadScene(string sceneName) { Application.LoadLevel(sceneName); }
 	}
 }
 
 namespace UnityEngine.UI
 {
-	public class Text : Component
-	{
-		public string text;
-	}
+	public class Text : Component { public string text; }
 }
