@@ -51,21 +51,21 @@ public class PopUpHandler : MonoBehaviour {
             // Integer Random.Range excludes its upper bound, so rf is 0..Length-1; an empty list
             // throws on indexing.
             int rf = Random.Range(0, LevelComplete.Length);
-            DescriptionTxt.text = LevelComplete[rf].ToString();
+            DescriptionTxt.text = LevelComplete[rf];
             Time.timeScale = 0;
         }
         else if (CurrentPopUp == PopUpType.LevelFailed)
         {
             headingTxt.text = "Level Failed!!";
             int rf = Random.Range(0, LevelFailed.Length);
-            DescriptionTxt.text = LevelFailed[rf].ToString();
+            DescriptionTxt.text = LevelFailed[rf];
             Time.timeScale = 0;
         }
         else if(CurrentPopUp == PopUpType.GenerateWave)
         {
             headingTxt.text = "Hurry Up!";
             int rf = Random.Range(0, GenerateWave.Length);
-            DescriptionTxt.text = GenerateWave[rf].ToString();
+            DescriptionTxt.text = GenerateWave[rf];
             Time.timeScale = 0;
         }
       
