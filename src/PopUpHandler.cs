@@ -48,24 +48,24 @@ public class PopUpHandler : MonoBehaviour {
         else if(CurrentPopUp == PopUpType.LevelComplete)
         {
             headingTxt.text = "Level Completed!!";
-            // Integer Random.Range excludes its upper bound, so rf is 0..Length-1; an empty list
+            // Integer Random.Range excludes its upper bound, so index is 0..Length-1; an empty list
             // throws on indexing.
-            int rf = Random.Range(0, LevelComplete.Length);
-            DescriptionTxt.text = LevelComplete[rf];
+            int index = Random.Range(0, LevelComplete.Length);
+            DescriptionTxt.text = LevelComplete[index];
             Time.timeScale = 0;
         }
         else if (CurrentPopUp == PopUpType.LevelFailed)
         {
             headingTxt.text = "Level Failed!!";
-            int rf = Random.Range(0, LevelFailed.Length);
-            DescriptionTxt.text = LevelFailed[rf];
+            int index = Random.Range(0, LevelFailed.Length);
+            DescriptionTxt.text = LevelFailed[index];
             Time.timeScale = 0;
         }
         else if(CurrentPopUp == PopUpType.GenerateWave)
         {
             headingTxt.text = "Hurry Up!";
-            int rf = Random.Range(0, GenerateWave.Length);
-            DescriptionTxt.text = GenerateWave[rf];
+            int index = Random.Range(0, GenerateWave.Length);
+            DescriptionTxt.text = GenerateWave[index];
             Time.timeScale = 0;
         }
       
