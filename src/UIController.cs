@@ -96,11 +96,11 @@ public class UIController : MonoBehaviour {
 	}
 
 	// COIN MANAGEMENT
-	public void addCoins (int id)
+	public void addCoins (int coins)
 	{
 		int currentTotal = PlayerPrefs.GetInt ("totalCoins",0);
 		// Adds to the stored total, so each call awards the coins again.
-		PlayerPrefs.SetInt ("totalCoins", (currentTotal+id));
+		PlayerPrefs.SetInt ("totalCoins", (currentTotal+coins));
 	}
 	
 	public int gettotalCoins()
